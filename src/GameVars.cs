@@ -1,0 +1,4 @@
+public static class GameVars {
+	public static bool disableMusic;
+	public static bool isLoggedIn;
+}

@@ -38,6 +38,9 @@ public class eventHandlerMain : MonoBehaviour {
 			Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
 			ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.MainMenu);
 			GooglePlayGames.PlayGamesPlatform.Activate();
+			if (PlayerPrefs.GetInt("socialSignIn") == 0) {
+				Social.localUser.Authenticate(OnAuthCB);
+			}
 		}
 	}
 

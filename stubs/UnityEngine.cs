@@ -6,7 +6,7 @@ using System.Linq;
 namespace UnityEngine {
 	public class MonoBehaviour {
 		public GameObject gameObject;
-		public T GetComponent<T>() where T : MonoBehaviour => gameObject.GetComponent<T>();
+		public T GetComponent<T>() => gameObject.GetComponent<T>();
 	}
 
 	public class GameObject {

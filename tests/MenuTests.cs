@@ -11,7 +11,6 @@ public class MenuTests {
 		GameVars.disableMusic = GameVars.isLoggedIn = false;
 		PlayerPrefs.SetInt("acceptPolicy", 0);
 		PlayerPrefs.SetInt("socialSignIn", 0);
-		Environment.SetEnvironmentVariable("SIGN_IN", null);
 	}
 
 	[Fact]
@@ -43,7 +42,9 @@ public class MenuTests {
 		menu.acceptPolicy();
 		Assert.False(GameVars.isLoggedIn);
 		menu.leaderBoardBtn();
-		Assert.Equal(0, PlayerPrefs.GetInt("socialSignIn"));
+		GameVars.isLoggedIn = false;
+		Program.LoadScene();
+		Assert.True(GameVars.isLoggedIn);
 	}
 
 	[Fact]

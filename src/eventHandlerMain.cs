@@ -13,12 +13,12 @@ public class eventHandlerMain : MonoBehaviour {
 	public Sprite musicOffBtn;
 
 	public void Awake() {
-		musicBtn = (Image)GameObject.Find("btn_music").GetComponent<Image>();
+		musicBtn = GameObject.Find("btn_music").GetComponent<Image>();
 		// Keeps the scene's sprite as the "on" image before it may be swapped for musicOffBtn.
 		musicOnBtn = musicBtn.sprite;
 		AudioListener.pause = false;
 
-		musicBtn = (Image)GameObject.Find("btn_music").GetComponent<Image>();
+		musicBtn = GameObject.Find("btn_music").GetComponent<Image>();
 		musicOnBtn = musicBtn.sprite;
 		AudioListener.pause = false;
 		if (GameVars.disableMusic) {

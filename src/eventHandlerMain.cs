@@ -17,10 +17,6 @@ public class eventHandlerMain : MonoBehaviour {
 		// Keeps the scene's sprite as the "on" image before it may be swapped for musicOffBtn.
 		musicOnBtn = musicBtn.sprite;
 		AudioListener.pause = false;
-
-		musicBtn = GameObject.Find("btn_music").GetComponent<Image>();
-		musicOnBtn = musicBtn.sprite;
-		AudioListener.pause = false;
 		if (GameVars.disableMusic) {
 			GetComponent<AudioSource>().mute = true;
 			musicBtn.sprite = musicOffBtn;
